@@ -226,9 +226,10 @@ public class MercenaryAntiDalle : Mercenary
 
 	IEnumerator ShootEnumerator()
 	{
-		// With no target the state stays Shooting, so UpdateInternal keeps returning early.
+		// With no target the riveting ends at once.
 		if (m_dallesToDestroy == null)
         {
+			ResetLineSquad();
 			yield break;
 		}
 
@@ -248,7 +249,10 @@ public class MercenaryAntiDalle : Mercenary
 			yield return new WaitForSeconds(0.16f);
 
             DailyQuestSingleton.Instance.PushDailyQuest("M3024", 1);
-			m_dallesToDestroy.Rivet();
+			if (m_dallesToDestroy != null)
+			{
+				m_dallesToDestroy.Rivet();
+			}
 
             // Chaining to the next plate calls StartRiveting, which resets the state to None, so
             // the unit stays airborne without passing through ShootDone.

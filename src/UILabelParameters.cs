@@ -19,7 +19,7 @@ public class UILabelParameters : MonoBehaviour {
 
 		string text2 = text[0];
 		for ( int i = 1; i < text.Length; ++i ) {
-			string[] second = text[i].Split( '}' );
+			string[] second = text[i].Split( new char[] { '}' }, 2 );
 			int num = -1;
 			// "{1} left" with values ["a","b"] gives "b left". An index that fails to parse or is
 			// out of range is dropped with its braces.

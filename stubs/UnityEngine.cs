@@ -13,11 +13,17 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
+		bool m_destroyed;
+
+		// As in the engine, a destroyed object equals null.
+		public static bool operator ==(Object a, Object b) { return Alive(a) ? ReferenceEquals(a, b) : !Alive(b); }
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		static bool Alive(Object obj) { return !ReferenceEquals(obj, null) && !obj.m_destroyed; }
 
 		public static void Destroy(Object obj)
 		{
-			GameObject go = obj as GameObject;
-			if (go != null)
+			obj.m_destroyed = true;
+			if (obj is GameObject go)
 			{
 				GameObject.s_scene.Remove(go);
 				foreach (Component component in go.m_components.ToArray()) Destroy(component);

@@ -72,6 +72,19 @@ public class UnitTests
 	}
 
 	[Fact]
+	public void MercenaryAntiDalleLandsWhenItsPlateIsDestroyedBeforeTheShot()
+	{
+		MercenaryAntiDalle mercenary = Scene(0f, 10f);
+		Frames(1);
+		Object.Destroy(GameObject.Find("Dalle"));
+
+		Frames(100);
+
+		Assert.False(mercenary.Invulnerable);
+		Assert.True(mercenary.Focusable);
+	}
+
+	[Fact]
 	public void MercenaryAntiDalleWhileRivetingNeitherTargetsNorShootsNorTakesHits()
 	{
 		MercenaryAntiDalle mercenary = Scene(0f, 10f);
