@@ -64,7 +64,7 @@ public class MercenaryAntiDalle : Mercenary
 		// Snapshot of the list taken on first update; plates added to DalleList afterwards are not
 		// seen.
 		m_dalles							= new List<DalleTrapFieldBehavior>(DalleTrapFieldBehavior.DalleList);
-		m_shadow							= GameObjectExtension.Instantiate("ShadowCircle", Position, Quaternion.Euler((30.0f), 45.0f, 0.0f)) as GameObject;
+		m_shadow							= GameObjectExtension.Instantiate("ShadowCircle", Position, Quaternion.Euler(30.0f, 45.0f, 0.0f)) as GameObject;
 	}
 	/// <summary>
 	/// While riveting no squad target is picked and no normal shot is fired.
@@ -331,8 +331,8 @@ public class MercenaryAntiDalle : Mercenary
 			float distDalleToMerc = (dalle.transform.position - Position).sqrMagnitude;
 			if (distDalleToMerc < Infos.DetectionRange * Infos.DetectionRange)
             {
-                Vector3 deltaSquadToDalle = Squad.CenterOfMass - Position;
-                if (deltaSquadToDalle.sqrMagnitude < Infos.MaxAreaEffectLength * Infos.MaxAreaEffectLength)
+                Vector3 deltaSquadToMerc = Squad.CenterOfMass - Position;
+                if (deltaSquadToMerc.sqrMagnitude < Infos.MaxAreaEffectLength * Infos.MaxAreaEffectLength)
                 {
                     // Keeps the closest plate; if none qualifies m_dallesToDestroy keeps its
                     // previous value.
