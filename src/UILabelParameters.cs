@@ -12,24 +12,24 @@ public class UILabelParameters : MonoBehaviour {
 		if ( String.IsNullOrEmpty( originalText ) || parameters == null || !originalText.Contains("{") || parameters.Count == 0 ) {
 			return originalText;
 		}
-		string[] text = originalText.Split( '{' );
-		if ( text.Length == 0 ) {
+		string[] segments = originalText.Split( '{' );
+		if ( segments.Length == 0 ) {
 			return originalText;
 		}
 
-		string text2 = text[0];
-		for ( int i = 1; i < text.Length; ++i ) {
-			string[] second = text[i].Split( new char[] { '}' }, 2 );
-			int num = -1;
+		string result = segments[0];
+		for ( int i = 1; i < segments.Length; ++i ) {
+			string[] parts = segments[i].Split( new char[] { '}' }, 2 );
+			int index = -1;
 			// "{1} left" with values ["a","b"] gives "b left". An index that fails to parse or is
 			// out of range is dropped with its braces.
-			if ( int.TryParse( second[0], out num ) && num >= 0 && num < parameters.Count ) {
-				text2 += parameters[num];
+			if ( int.TryParse( parts[0], out index ) && index >= 0 && index < parameters.Count ) {
+				result += parameters[index];
 			}
-			if ( second.Length > 1 ) {
-				text2 += second[1];
+			if ( parts.Length > 1 ) {
+				result += parts[1];
 			}
 		}
-		return text2;
+		return result;
 	}
 }
